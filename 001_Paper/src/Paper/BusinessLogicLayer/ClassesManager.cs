@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using Paper.BusinessObject;
+using Paper.DataAccessLayer;
+
+namespace Paper.BusinessLogicLayer
+{
+    public class ClassesManager
+    {
+        private ClassesDAO classesDao;
+
+        public ClassesManager()
+        {
+            this.classesDao = new ClassesDAO();
+        }
+
+        public List<Classes> SelectAll()
+        {
+            return this.classesDao.SelectAll();
+        }
+
+        public string SearchPaging(int start, int limit)
+        {
+            JSONHelper joHelper = new JSONHelper();
+            string jsonResult = "";
+
+            joHelper.Success = true;
+            List<Classes> classess = this.classesDao.SearchPaging(start, limit);
+            foreach (Classes classes in classess)
+            {
+                joHelper.AddItem("SpecialtyID", classes.SpecialtyID);
+                joHelper.AddItem("ClassID", classes.ClassID);
+                joHelper.AddItem("ClassName", classes.ClassName);
+                joHelper.AddItem("ClassNum", classes.ClassNum.ToString());
+                joHelper.AddItem("YearOfGrade", classes.YearOfGrade);
+                joHelper.AddItem("DepartmentID", classes.DepartmentID);
+                joHelper.AddItem("Id", classes.Id.ToString());
+                joHelper.ItemOk();
+            }
+            joHelper.TotalCount = classesDao.GetAllCount();
+            jsonResult = joHelper.ToString();
+
+            return jsonResult;
+        }
+
+        public int Update(Classes classesToUpdate)
+        {
+            return this.classesDao.Update(classesToUpdate);
+        }
+
+        public int Insert(Classes newClasses)
+        {
+            return this.classesDao.Insert(newClasses);
+        }
+
+        public int Delete(string classesID)
+        {
+            return this.classesDao.Delete(classesID);
+        }
+    }
+}

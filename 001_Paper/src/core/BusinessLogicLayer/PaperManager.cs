@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+using core.BusinessObject;
+using core.DataAccessLayer;
+using Paper.DataAccessLayer;
+using Paper.BusinessObject;
+
+namespace core.BusinessLogicLayer
+{
+    public class PaperManager
+    {
+        public PaperManager() {
+
+        }
+        //获取教师姓名和ID
+        public string SelectTeacherName()
+        {
+            string resultstring = "[";
+            TeacherDAO teacherManager = new TeacherDAO();
+
+            List<Teacher> list = teacherManager.SelectAll();
+            foreach (Teacher objteacher in list)
+            {
+                resultstring = resultstring + "['" + objteacher.TeacherID + "','" + objteacher.TeacherName + "'],";
+            }
+            resultstring = resultstring.Substring(0, resultstring.Length - 1);
+            resultstring += "]";
+            return resultstring;
+        }
+        //获取难度系数
+        public string selectDifficultFactor()
+        {
+            string resultstring = "[";
+            List<core.BusinessObject.Course> list = courseNameDataAccess.selectDifficultFactor();
+            foreach (core.BusinessObject.Course courseName in list)
+            {
+                resultstring = resultstring + "['" + courseName.teacherName + "','" + courseName.teacherName + "'],";
+            }
+            resultstring = resultstring.Substring(0, resultstring.Length - 1);
+            resultstring += "]";
+            return resultstring;
+        }
+        //获取sthemeType
+        public string selectThemeType()
+        {
+            string resultstring = "[";
+            List<core.BusinessObject.Course> list = courseNameDataAccess.selectThemeType();
+            foreach (core.BusinessObject.Course courseName in list)
+            {
+                resultstring = resultstring + "['" + courseName.themeType + "','" + courseName.themeType + "'],";
+            }
+            resultstring = resultstring.Substring(0, resultstring.Length - 1);
+            resultstring += "]";
+            return resultstring;
+        }
+        //获取courseChapter
+        public string selectCourseChapter()
+        {
+            string resultstring = "[";
+            List<core.BusinessObject.Course> list = courseNameDataAccess.selectCourseChapter();
+            foreach (core.BusinessObject.Course courseName in list)
+            {
+                resultstring = resultstring + "['" + courseName.courseChapter + "','" + courseName.courseChapter + "'],";
+            }
+            resultstring = resultstring.Substring(0, resultstring.Length - 1);
+            resultstring += "]";
+            return resultstring;
+        }
+        //获取课程名称和编号
+        public string SelectCourseName()
+        {
+
+            string resultstring = "[";
+            CourseDAO CourseDAO = new CourseDAO();
+
+            List<Paper.BusinessObject.Course> list = CourseDAO.SelectAll();
+            foreach (Paper.BusinessObject.Course course in list)
+            {
+                resultstring = resultstring + "['" + course.CourseID + "','" + course.CourseName + "'],";
+            }
+            resultstring = resultstring.Substring(0, resultstring.Length - 1);
+            resultstring += "]";
+            return resultstring;
+        }
+    }
+}

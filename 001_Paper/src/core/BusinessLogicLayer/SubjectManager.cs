@@ -1,0 +1,116 @@
+using System.Data;
+using System.Text;
+using System.Collections.Generic;
+using core.DataAccessLayer;
+using core.BusinessObject;
+
+namespace core.BusinessLogicLayer
+{
+    public class SubjectManager
+    {
+        private SubjectDataAccess subjectDao;
+
+        public SubjectManager()
+        {
+            subjectDao = new SubjectDataAccess();
+        }
+
+        public DataSet SelectCourseName()
+        {
+            return this.subjectDao.SelectCourseName();
+        }
+
+        public DataSet SelectType()
+        {
+            return this.subjectDao.SelectType();
+        }
+
+        public int Insert(Subject objSubject)
+        {
+            return this.subjectDao.Insert(objSubject);
+        }
+
+        public int Delete(Subject objSubject)
+        {
+            return this.subjectDao.Delete(objSubject);
+        }
+
+        public List<Subject> Search(string courseName, string themeType, string courseChapter)
+        {
+            return this.subjectDao.Search(courseName, themeType, courseChapter);
+        }
+
+        public int GetAllCount()
+        {
+            return this.subjectDao.GetAllCount();
+        }
+
+        public string SearchPaging(int start, int limit)
+        {
+            StringBuilder sbJSON = new StringBuilder();
+            
+            sbJSON.Append("<dataset>");
+            sbJSON.Append("<results>" + subjectDao.GetAllCount() + "</results>");
+            List<Subject> subjects = this.subjectDao.SearchPaging(start, limit);
+            foreach(Subject subject in subjects)
+            {
+                sbJSON.Append("<row>");
+                sbJSON.Append("<subjectID>" + subject.SubjectID.Trim() + "</subjectID>");
+                sbJSON.Append("<courseName>" + subject.CourseName.Trim() + "</courseName>");
+                sbJSON.Append("<themeName>" + subject.ThemeName.Trim() + "</themeName>");
+                sbJSON.Append("<subjectContent><![CDATA[" + subject.SubjectContent.Trim() + "]]></subjectContent>");
+                sbJSON.Append("<subjectAnswer><![CDATA[" + subject.SubjectAnswer.Trim() + "]]></subjectAnswer>");
+                sbJSON.Append("<courseChapter>" + subject.CourseChapter.Trim() + "</courseChapter>");
+                sbJSON.Append("<difficultFactor>" + subject.DifficultFactor.Trim() + "</difficultFactor>");
+                sbJSON.Append("<id>" + subject.Id.ToString().Trim() + "</id>");
+                sbJSON.Append("</row>");
+            }
+            sbJSON.Append("</dataset>");
+            return sbJSON.ToString();
+        }
+
+        public List<Subject> GetPaper(int paperId)
+        {
+            return this.subjectDao.SearchTitles(paperId);
+        }
+
+        public string GetTitles(int paperId)
+        {
+            StringBuilder sbJSON = new StringBuilder();
+
+            sbJSON.Append("<dataset>");
+            List<Subject> subjects = this.subjectDao.SearchTitles(paperId);
+            sbJSON.Append("<results>" + subjects.Count + "</results>");
+            foreach (Subject subject in subjects)
+            {
+                sbJSON.Append("<row>");
+                sbJSON.Append("<subjectID>" + subject.SubjectID.Trim() + "</subjectID>");
+                sbJSON.Append("<courseName>" + subject.CourseName.Trim() + "</courseName>");
+                sbJSON.Append("<themeName>" + subject.ThemeName.Trim() + "</themeName>");
+                sbJSON.Append("<subjectContent><![CDATA[" + subject.SubjectContent.Trim() + "]]></subjectContent>");
+                sbJSON.Append("<subjectAnswer><![CDATA[" + subject.SubjectAnswer.Trim() + "]]></subjectAnswer>");
+                sbJSON.Append("<courseChapter>" + subject.CourseChapter.Trim() + "</courseChapter>");
+                sbJSON.Append("<difficultFactor>" + subject.DifficultFactor.Trim() + "</difficultFactor>");
+                sbJSON.Append("<id>" + subject.Id.ToString().Trim() + "</id>");
+                sbJSON.Append("</row>");
+            }
+            sbJSON.Append("</dataset>");
+            return sbJSON.ToString();
+        }
+
+        public int Update(Subject objSubject)
+        {
+            return this.subjectDao.Update(objSubject);
+        }
+
+        public void AddSubjectType(string explain, string type)
+        {
+            this.subjectDao.AddSubjectType(explain, type);
+        }
+
+        public DataSet SearchSubject(string subjectID)
+        {
+            return this.subjectDao.SearchSubject(subjectID);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Paper.BusinessObject;
+using Sky.Darkness.Commons.DataAccess;
+
+namespace Paper.DataAccessLayer
+{
+    /// <summary>
+    /// Summary description for ClassesDAO
+    /// </summary>
+    public class ClassesDAO : GenericDaoSql<Classes, string> 
+    {
+        /// <summary>
+        /// All storage comes from GenericDaoSql, keyed by string.
+        /// </summary>
+        public ClassesDAO()
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Paper.BusinessObject;
+using Sky.Darkness.Commons.DataAccess;
+
+namespace Paper.DataAccessLayer
+{
+    /// <summary>
+    /// Summary description for SpecialtyDAO
+    /// </summary>
+    public class SpecialtyDAO : GenericDaoSql<Specialty, string>
+    {
+        /// <summary>
+        /// All storage comes from GenericDaoSql, keyed by string.
+        /// </summary>
+        public SpecialtyDAO()
+        {
+        }
+    }
+}
