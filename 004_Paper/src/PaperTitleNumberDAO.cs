@@ -1,7 +1,7 @@
-using Sky.Darkness.Commons.DataAccess;
+using Darkness.Commons.DataAccess;
 using System.Data.SqlClient;
 
-public class PaperTitleNumberDAO : GenericDaoSql<PaperTitleNumber,string>
+public class PaperTitleNumberDAO : BaseDataAccess<PaperTitleNumber,string>
 {
     public PaperTitleNumberDAO()
 	{
@@ -13,7 +13,7 @@ public class PaperTitleNumberDAO : GenericDaoSql<PaperTitleNumber,string>
         // titleType is quoted by doubling single quotes; parentId is an int so it cannot break the
         // literal.
         string strSql = "SELECT COUNT(*) FROM dbo.paperTitleNumber WHERE titleType='"+EscapeSqlLiteral(titleType)+"' AND paperid="+parentId;
-        return (int)SqlHelper.ExecuteScalar(strSql);
+        return (int)SQLHelper.ExecuteSqlScalar(strSql);
     }
     //根据试卷编号将某题型的试卷数量增加number
     public int AddTitleNumber(string titleType,int titleNumber,int paperId)
@@ -21,7 +21,7 @@ public class PaperTitleNumberDAO : GenericDaoSql<PaperTitleNumber,string>
         // Adds titleNumber to the stored count; a negative number lowers it, and the result is the
         // count of updated rows, 0 when no row matches.
         string strSql = "UPDATE dbo.paperTitleNumber SET titleNumber = titleNumber + " + titleNumber + " WHERE paperId=" + paperId + " AND titleType='"+EscapeSqlLiteral(titleType)+"'";
-        return SqlHelper.ExecuteNonQuery(strSql);
+        return SQLHelper.ExecuteSqlNonQuery(strSql);
     }
 
     private static string EscapeSqlLiteral(string value)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Paper.BusinessObject;
 using Paper.DataAccessLayer;
+using Sky.Darkness.Commons.Util;
 
 namespace Paper.BusinessLogicLayer
 {
@@ -33,7 +34,7 @@ namespace Paper.BusinessLogicLayer
 
         public string SearchPaging(int start, int limit)
         {
-            JSONHelper joHelper = new JSONHelper();
+            JsonHelper joHelper = new JsonHelper();
             string jsonResult = "";
 
             joHelper.Success = true;

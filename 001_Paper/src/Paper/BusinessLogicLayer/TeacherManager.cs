@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Paper.BusinessObject;
+using Sky.Darkness.Commons.Util;
 
 namespace Paper.BusinessLogicLayer
 {
@@ -19,7 +20,7 @@ namespace Paper.BusinessLogicLayer
 
         public string SearchPaging(int start, int limit)
         {
-            JSONHelper joHelper = new JSONHelper();
+            JsonHelper joHelper = new JsonHelper();
             string jsonResult = "";
 
             joHelper.Success = true;

@@ -1,12 +1,12 @@
 using Paper.BusinessObject;
-using Sky.Darkness.Commons.DataAccess;
+using Darkness.Commons.DataAccess;
 
 namespace Paper.DataAccessLayer
 {
     /// <summary>
     /// Summary description for ClassesDAO
     /// </summary>
-    public class ClassesDAO : GenericDaoSql<Classes, string> 
+    public class ClassesDAO : BaseDataAccess<Classes, string> 
     {
         /// <summary>
         /// All storage comes from GenericDaoSql, keyed by string.

@@ -1,12 +1,12 @@
 using Paper.BusinessObject;
-using Sky.Darkness.Commons.DataAccess;
+using Darkness.Commons.DataAccess;
 
 namespace Paper.DataAccessLayer
 {
     /// <summary>
     /// Summary description for SpecialtyDAO
     /// </summary>
-    public class SpecialtyDAO : GenericDaoSql<Specialty, string>
+    public class SpecialtyDAO : BaseDataAccess<Specialty, string>
     {
         /// <summary>
         /// All storage comes from GenericDaoSql, keyed by string.
