@@ -33,7 +33,7 @@ namespace core.BusinessLogicLayer
             List<core.BusinessObject.Course> list = courseNameDataAccess.selectDifficultFactor();
             foreach (core.BusinessObject.Course courseName in list)
             {
-                resultstring = resultstring + "['" + courseName.teacherName + "','" + courseName.teacherName + "'],";
+                resultstring = resultstring + "['" + courseName.difficultFactor + "','" + courseName.difficultFactor + "'],";
             }
             resultstring = resultstring.Substring(0, resultstring.Length - 1);
             resultstring += "]";

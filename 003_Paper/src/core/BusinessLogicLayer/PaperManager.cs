@@ -38,8 +38,8 @@ namespace core.BusinessLogicLayer
             List<core.BusinessObject.Course> courseList = core.DataAccessLayer.courseNameDataAccess.selectDifficultFactor();
             foreach (core.BusinessObject.Course course in courseList)
             {
-                // The teacherName field is used as both value and label.
-                s = s + "['" + course.teacherName + "','" + course.teacherName + "']" + ",";
+                // The difficulty serves as both value and label.
+                s = s + "['" + course.difficultFactor + "','" + course.difficultFactor + "']" + ",";
             }
             if (s.EndsWith(","))
                 s = s.Substring(0, s.Length - 1);
