@@ -66,7 +66,7 @@ namespace core.BusinessLogicLayer
    
         //写入试卷信息的Logic
         public string insertPaperInfo(PaperHeadInfo paperHeadInfo, PaperInfo paperInfo,List<PaperTitleNum> list) {
-            string str=("insert into paperInformation values(" + paperHeadInfo.paperID + ",'" + EscapeSqlText(paperHeadInfo.teacherID) + "','" + EscapeSqlText(paperHeadInfo.courseID) + "','" + EscapeSqlText(paperInfo.suitSpecialty) + "','" + EscapeSqlText(paperInfo.testType) + "','" + EscapeSqlText(paperInfo.paperTime) + "')");
+            string str=("insert into paperInformation (paperID,teacherID,courseID,suitSpecialty,testType,paperTime) values(" + paperHeadInfo.paperID + ",'" + EscapeSqlText(paperHeadInfo.teacherID) + "','" + EscapeSqlText(paperHeadInfo.courseID) + "','" + EscapeSqlText(paperInfo.suitSpecialty) + "','" + EscapeSqlText(paperInfo.testType) + "','" + EscapeSqlText(paperInfo.paperTime) + "')");
             string flag = paperLogicDataAccess.setData(str);
             for (int i = 0; i < list.Count; i++){
                 PaperTitleNum ptn = list[i];
@@ -96,7 +96,7 @@ namespace core.BusinessLogicLayer
         /// 写入本地的试卷文档数据：试卷信息写入paperInformation表，文档转换为二进制格式写入paper表
         /// </summary>
         public string set_Paper(PaperHeadInfo paperHeadInfo, PaperInfo paperInfo, Byte[] bytes) {
-            string str=("insert into paperInformation values(" + paperHeadInfo.paperID + ",'" + EscapeSqlText(paperHeadInfo.teacherID) + "','" + EscapeSqlText(paperHeadInfo.courseID) + "','" + EscapeSqlText(paperInfo.suitSpecialty) + "','" + EscapeSqlText(paperInfo.testType) + "','" + EscapeSqlText(paperInfo.paperTime) + "')");
+            string str=("insert into paperInformation (paperID,teacherID,courseID,suitSpecialty,testType,paperTime) values(" + paperHeadInfo.paperID + ",'" + EscapeSqlText(paperHeadInfo.teacherID) + "','" + EscapeSqlText(paperHeadInfo.courseID) + "','" + EscapeSqlText(paperInfo.suitSpecialty) + "','" + EscapeSqlText(paperInfo.testType) + "','" + EscapeSqlText(paperInfo.paperTime) + "')");
             string flag = paperLogicDataAccess.setData(str);
             //paper转换doc二进制格式插入
             str = ("insert into paper (paperID,teacherID,courseID,PaperContent) values(" + paperHeadInfo.paperID + ",'" + EscapeSqlText(paperHeadInfo.teacherID) + "','" + EscapeSqlText(paperHeadInfo.courseID) + "',@file)");

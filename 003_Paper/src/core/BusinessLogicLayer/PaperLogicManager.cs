@@ -112,7 +112,7 @@ namespace core.BusinessLogicLayer
         public String insertPaperInfo(PaperHeadInfo paperHeadInfo, PaperInfo paperInfo, List<PaperTitleNum> list)
         {
             //写入PaperInformation表
-            String sql = "insert into paperInformation values(" + paperHeadInfo.paperID + ",'" + sqlText(paperHeadInfo.teacherID) + "','" + sqlText(paperHeadInfo.courseID) + "','" + sqlText(paperInfo.suitSpecialty) + "','" + sqlText(paperInfo.testType) + "','" + sqlText(paperInfo.paperTime) + "')";
+            String sql = "insert into paperInformation (paperID,teacherID,courseID,suitSpecialty,testType,paperTime) values(" + paperHeadInfo.paperID + ",'" + sqlText(paperHeadInfo.teacherID) + "','" + sqlText(paperHeadInfo.courseID) + "','" + sqlText(paperInfo.suitSpecialty) + "','" + sqlText(paperInfo.testType) + "','" + sqlText(paperInfo.paperTime) + "')";
             // The paper header row is written first; each question-type row below reuses the same
             // paperID and teacherID.
             String s = paperLogicDataAccess.setData(sql);
@@ -161,7 +161,7 @@ namespace core.BusinessLogicLayer
         /// <param name="bytes">试卷的字节流</param>
         public string set_Paper(PaperHeadInfo paperHeadInfo, PaperInfo paperInfo, byte[] bytes)
         {
-            String sql = "insert into paperInformation values(" + paperHeadInfo.paperID + ",'" + sqlText(paperHeadInfo.teacherID) + "','" + sqlText(paperHeadInfo.courseID) + "','" + sqlText(paperInfo.suitSpecialty) + "','" + sqlText(paperInfo.testType) + "','" + sqlText(paperInfo.paperTime) + "')";
+            String sql = "insert into paperInformation (paperID,teacherID,courseID,suitSpecialty,testType,paperTime) values(" + paperHeadInfo.paperID + ",'" + sqlText(paperHeadInfo.teacherID) + "','" + sqlText(paperHeadInfo.courseID) + "','" + sqlText(paperInfo.suitSpecialty) + "','" + sqlText(paperInfo.testType) + "','" + sqlText(paperInfo.paperTime) + "')";
             String s = paperLogicDataAccess.setData(sql);
             // The document bytes go in as the @file parameter rather than as text in the SQL
             // string.
