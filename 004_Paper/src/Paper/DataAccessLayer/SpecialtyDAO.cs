@@ -9,7 +9,7 @@ namespace Paper.DataAccessLayer
     public class SpecialtyDAO : BaseDataAccess<Specialty, string>
     {
         /// <summary>
-        /// All storage comes from GenericDaoSql, keyed by string.
+        /// All storage comes from BaseDataAccess, keyed by string.
         /// </summary>
         public SpecialtyDAO()
         {
