@@ -58,7 +58,7 @@ namespace System.Data.SqlClient
         private const RegexOptions Options = RegexOptions.IgnoreCase;
 
         /// <summary>The T-SQL forms that SQLite lacks, turned into SQLite's.</summary>
-        internal static string TSql(string sql)
+        private static string TSql(string sql)
         {
             sql = Regex.Replace(sql, @"\bdbo\.", "", Options);
             sql = Regex.Replace(sql, @"\bINT\s+IDENTITY\s*\(\s*1\s*,\s*1\s*\)\s+PRIMARY\s+KEY\b", "INTEGER PRIMARY KEY AUTOINCREMENT", Options);
