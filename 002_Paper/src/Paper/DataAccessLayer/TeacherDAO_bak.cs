@@ -26,10 +26,6 @@ namespace Paper.DataAccessLayer
 
         #region SelectAll
 
-        /// <summary>
-        /// The reader loop adds nothing, so this always returns an empty list after running the
-        /// query.
-        /// </summary>
         public static List<Teacher> SelectAll()
         {
             List<Teacher> tr = new List<Teacher>();
@@ -44,6 +40,11 @@ namespace Paper.DataAccessLayer
                 SqlDataReader athrReader = cmd.ExecuteReader();
                 while (athrReader.Read())
                 {
+                    Teacher teacher = new Teacher();
+                    teacher.TeacherID = athrReader["teacherID"].ToString();
+                    teacher.TeacherName = athrReader["teacherName"].ToString();
+                    teacher.DepartmentID = athrReader["departmentID"].ToString();
+                    tr.Add(teacher);
                 }
             }
             return tr;
@@ -60,7 +61,7 @@ namespace Paper.DataAccessLayer
             SqlCommand cmd = new SqlCommand();
             cmd.Connection = cn;
             // Same TOP/NOT IN scheme as subject paging: start 20, limit 10 yields teachers 21–30
-            // by teacherID; rows are still never added.
+            // by teacherID.
             cmd.CommandText = "SELECT TOP " + limit
                + " teacherID,teacherName,departmentID FROM Teacher "
                + " WHERE teacherID NOT IN( SELECT TOP " + start
@@ -71,6 +72,11 @@ namespace Paper.DataAccessLayer
                 SqlDataReader athrReader = cmd.ExecuteReader();
                 while (athrReader.Read())
                 {
+                    Teacher teacher = new Teacher();
+                    teacher.TeacherID = athrReader["teacherID"].ToString();
+                    teacher.TeacherName = athrReader["teacherName"].ToString();
+                    teacher.DepartmentID = athrReader["departmentID"].ToString();
+                    tr.Add(teacher);
                 }
             }
             return tr;
@@ -111,6 +117,12 @@ namespace Paper.DataAccessLayer
                     SqlDataReader athrReader = cmd.ExecuteReader();
                     while (athrReader.Read())
                     {
+                        Teacher teacher = new Teacher();
+                        teacher.TeacherID = athrReader["teacherID"].ToString();
+                        teacher.TeacherName = athrReader["teacherName"].ToString();
+                        teacher.TeachingDepartment = athrReader["teachingDepartment"].ToString();
+                        teacher.DepartmentID = athrReader["departmentID"].ToString();
+                        tr.Add(teacher);
                     }
                 }
                 return tr;
