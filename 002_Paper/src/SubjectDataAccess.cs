@@ -134,8 +134,10 @@ public class SubjectDataAccess
             }
         }
 
-        // Cuts the trailing "OR " (three chars) but leaves a space; if no ids were found it cuts
-        // into "AND(" instead, giving invalid SQL.
+        // A paper without questions (titles empty) has no ids to select.
+        if (subjectIds == null)
+            return new List<Subject>();
+        // Cuts the trailing "OR " (three chars) but leaves a space.
         strSql = strSql.Substring(0, strSql.Length - 3);
         strSql += ")";
         return Search(strSql);

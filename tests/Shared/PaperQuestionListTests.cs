@@ -42,6 +42,12 @@ namespace Paper.Tests
         }
 
         [Fact]
+        public void APaperWithoutQuestionsListsNone()
+        {
+            Assert.Equal("<dataset><results>0</results></dataset>", subjects.GetTitles(1));
+        }
+
+        [Fact]
         public void AddingATypeAgainRaisesItsCountAndDrawsOtherQuestions()
         {
             PaperTitleNumber choice = Type("选择题", 2, "易", 1, 2);
