@@ -60,6 +60,15 @@ namespace Paper.Tests
         }
 
         [Fact]
+        public void ANewPaperDrawsItsTypesAfresh()
+        {
+            Assert.Equal(Drawn, manager.paperMainLogic(new PaperTitleNum("选择题", 1, "易", 1, 3), head, arr, false));
+            Assert.Equal(Drawn, manager.paperMainLogic(new PaperTitleNum("填空题", 1, "易", 1, 3), head, arr, false));
+            Assert.Equal(Drawn, manager.paperMainLogic(new PaperTitleNum("选择题", 1, "易", 1, 3), head, arr, true));
+            Assert.Equal(new[] { "填空题", "选择题" }, DrawnTables.Cast<DataTable>().Select(t => t.TableName));
+        }
+
+        [Fact]
         public void AChapterRangeThatDoesNotRunForwardIsRefused()
         {
             Assert.Equal("起始章节落后于末章节，不合理，请重新填充", manager.paperMainLogic(new PaperTitleNum("选择题", 1, "易", 2, 2), head, arr, false));

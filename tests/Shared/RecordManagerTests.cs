@@ -93,13 +93,15 @@ namespace Paper.Tests
         public void Teachers()
         {
             TeacherManager manager = new TeacherManager();
-            AddPageChangeDelete(manager.Insert, () => manager.SelectAll(null), manager.SearchPaging, manager.Update, manager.Delete,
+            AddPageChangeDelete(manager.Insert, () => manager.SelectAll("870101"), manager.SearchPaging, manager.Update, manager.Delete,
                 t => t.Id, "teacherName", t => t.TeacherName, (t, n) => t.TeacherName = n,
                 new Teacher { TeacherID = "T01", TeacherName = "张明", Photo = new byte[] { 1, 2, 3 } },
                 new Teacher { TeacherID = "T02", TeacherName = "李华", Birthday = new DateTime(1970, 5, 6) });
-            Teacher kept = manager.SelectAll(null)[0];
-            Assert.Equal(new DateTime(1970, 5, 6), kept.Birthday);
-            Assert.Equal("870101", kept.DepartmentID);
+            Assert.Equal(new DateTime(1970, 5, 6), manager.SelectAll("870101")[0].Birthday);
+
+            manager.Insert(new Teacher { TeacherID = "T03", TeacherName = "王强", DepartmentID = "D02", TeacherPassword = "mima123" });
+            Assert.Equal(new[] { "王强" }, manager.SelectAll("D02").Select(t => t.TeacherName));
+            Assert.DoesNotContain("mima123", manager.SearchPaging(0, 10));
         }
 
         [Fact]

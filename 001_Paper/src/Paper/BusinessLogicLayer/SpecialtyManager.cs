@@ -27,7 +27,8 @@ namespace Paper.BusinessLogicLayer
             {
                 resultstring = resultstring + "['" + specialty.SpecialtyID + "','" + specialty.SpecialtyName + "'],";
             }
-            resultstring = resultstring.Substring(0, resultstring.Length - 1);
+            if (resultstring.EndsWith(","))
+                resultstring = resultstring.Substring(0, resultstring.Length - 1);
             resultstring += "]";
             return resultstring;
         }

@@ -15,7 +15,7 @@ namespace Paper.BusinessLogicLayer
 
         public List<Teacher> SelectAll(string departmentID)
         {
-            return this.teacherDao.SelectAll();
+            return this.teacherDao.SelectAll().FindAll(teacher => teacher.DepartmentID == departmentID);
         }
 
         public string SearchPaging(int start, int limit)
@@ -32,7 +32,6 @@ namespace Paper.BusinessLogicLayer
                 joHelper.AddItem("teacherSex", teacher.TeacherSex);
                 joHelper.AddItem("postName", teacher.PostName);
                 joHelper.AddItem("PID", teacher.PID);
-                joHelper.AddItem("teacherPassword", teacher.TeacherPassword);
                 joHelper.AddItem("id", teacher.Id.ToString());
                 joHelper.ItemOk();
             }

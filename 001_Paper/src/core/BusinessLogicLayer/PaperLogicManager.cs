@@ -41,7 +41,8 @@ namespace core.BusinessLogicLayer
                     if (paperTitleNum.titleType.Equals(ds.Tables[n].TableName.ToString()))
                         return "该题型已存在，如果要在该题型上继续添加的话，请点击添加按钮，否则请重新选择题型！！！";
                 }
-            }            
+            }
+            else list.Clear();//新建试卷，已抽题型清空
             if (n >= list.Count)
             {
                 //题型编号解析
@@ -71,7 +72,8 @@ namespace core.BusinessLogicLayer
             for (int i = 0; i < list.Count; i++){
                 PaperTitleNum ptn = list[i];
                 str = ("insert into paperTitleNumber values(" + paperHeadInfo.paperID + ",'"+EscapeSqlText(paperHeadInfo.teacherID)+"','" + EscapeSqlText(ptn.titleType) + "','" + EscapeSqlText(ptn.titleNumber) + "','" + EscapeSqlText(ptn.difficultFactor) + "'," + ptn.courseChapterFrom + "," + ptn.courseChapterTo + ")");
-                flag = paperLogicDataAccess.setData(str);
+                string result = paperLogicDataAccess.setData(str);
+                if (flag == "数据写入成功") flag = result;
             }
             return flag;
         }
@@ -100,7 +102,8 @@ namespace core.BusinessLogicLayer
             string flag = paperLogicDataAccess.setData(str);
             //paper转换doc二进制格式插入
             str = ("insert into paper (paperID,teacherID,courseID,PaperContent) values(" + paperHeadInfo.paperID + ",'" + EscapeSqlText(paperHeadInfo.teacherID) + "','" + EscapeSqlText(paperHeadInfo.courseID) + "',@file)");
-            flag = paperLogicDataAccess.setData(bytes,str);
+            string saved = paperLogicDataAccess.setData(bytes,str);
+            if (flag == "数据写入成功") flag = saved;
             return flag;
         }
 

@@ -22,7 +22,8 @@ namespace core.BusinessLogicLayer
             {
                 resultstring = resultstring + "['" + objteacher.TeacherID + "','" + objteacher.TeacherName + "'],";
             }
-            resultstring = resultstring.Substring(0, resultstring.Length - 1);
+            if (resultstring.EndsWith(","))
+                resultstring = resultstring.Substring(0, resultstring.Length - 1);
             resultstring += "]";
             return resultstring;
         }
@@ -35,7 +36,8 @@ namespace core.BusinessLogicLayer
             {
                 resultstring = resultstring + "['" + courseName.difficultFactor + "','" + courseName.difficultFactor + "'],";
             }
-            resultstring = resultstring.Substring(0, resultstring.Length - 1);
+            if (resultstring.EndsWith(","))
+                resultstring = resultstring.Substring(0, resultstring.Length - 1);
             resultstring += "]";
             return resultstring;
         }
@@ -48,7 +50,8 @@ namespace core.BusinessLogicLayer
             {
                 resultstring = resultstring + "['" + courseName.themeType + "','" + courseName.themeType + "'],";
             }
-            resultstring = resultstring.Substring(0, resultstring.Length - 1);
+            if (resultstring.EndsWith(","))
+                resultstring = resultstring.Substring(0, resultstring.Length - 1);
             resultstring += "]";
             return resultstring;
         }
@@ -61,7 +64,8 @@ namespace core.BusinessLogicLayer
             {
                 resultstring = resultstring + "['" + courseName.courseChapter + "','" + courseName.courseChapter + "'],";
             }
-            resultstring = resultstring.Substring(0, resultstring.Length - 1);
+            if (resultstring.EndsWith(","))
+                resultstring = resultstring.Substring(0, resultstring.Length - 1);
             resultstring += "]";
             return resultstring;
         }
@@ -77,7 +81,8 @@ namespace core.BusinessLogicLayer
             {
                 resultstring = resultstring + "['" + course.CourseID + "','" + course.CourseName + "'],";
             }
-            resultstring = resultstring.Substring(0, resultstring.Length - 1);
+            if (resultstring.EndsWith(","))
+                resultstring = resultstring.Substring(0, resultstring.Length - 1);
             resultstring += "]";
             return resultstring;
         }

@@ -1,5 +1,6 @@
 using System.Data;
 using System.Text;
+using System.Security;
 using System.Collections.Generic;
 using core.DataAccessLayer;
 using core.BusinessObject;
@@ -56,12 +57,12 @@ namespace core.BusinessLogicLayer
             {
                 sbJSON.Append("<row>");
                 sbJSON.Append("<subjectID>" + subject.SubjectID.Trim() + "</subjectID>");
-                sbJSON.Append("<courseName>" + subject.CourseName.Trim() + "</courseName>");
-                sbJSON.Append("<themeName>" + subject.ThemeName.Trim() + "</themeName>");
+                sbJSON.Append("<courseName>" + SecurityElement.Escape(subject.CourseName.Trim()) + "</courseName>");
+                sbJSON.Append("<themeName>" + SecurityElement.Escape(subject.ThemeName.Trim()) + "</themeName>");
                 sbJSON.Append("<subjectContent><![CDATA[" + subject.SubjectContent.Trim() + "]]></subjectContent>");
                 sbJSON.Append("<subjectAnswer><![CDATA[" + subject.SubjectAnswer.Trim() + "]]></subjectAnswer>");
-                sbJSON.Append("<courseChapter>" + subject.CourseChapter.Trim() + "</courseChapter>");
-                sbJSON.Append("<difficultFactor>" + subject.DifficultFactor.Trim() + "</difficultFactor>");
+                sbJSON.Append("<courseChapter>" + SecurityElement.Escape(subject.CourseChapter.Trim()) + "</courseChapter>");
+                sbJSON.Append("<difficultFactor>" + SecurityElement.Escape(subject.DifficultFactor.Trim()) + "</difficultFactor>");
                 sbJSON.Append("<id>" + subject.Id.ToString().Trim() + "</id>");
                 sbJSON.Append("</row>");
             }
@@ -85,12 +86,12 @@ namespace core.BusinessLogicLayer
             {
                 sbJSON.Append("<row>");
                 sbJSON.Append("<subjectID>" + subject.SubjectID.Trim() + "</subjectID>");
-                sbJSON.Append("<courseName>" + subject.CourseName.Trim() + "</courseName>");
-                sbJSON.Append("<themeName>" + subject.ThemeName.Trim() + "</themeName>");
+                sbJSON.Append("<courseName>" + SecurityElement.Escape(subject.CourseName.Trim()) + "</courseName>");
+                sbJSON.Append("<themeName>" + SecurityElement.Escape(subject.ThemeName.Trim()) + "</themeName>");
                 sbJSON.Append("<subjectContent><![CDATA[" + subject.SubjectContent.Trim() + "]]></subjectContent>");
                 sbJSON.Append("<subjectAnswer><![CDATA[" + subject.SubjectAnswer.Trim() + "]]></subjectAnswer>");
-                sbJSON.Append("<courseChapter>" + subject.CourseChapter.Trim() + "</courseChapter>");
-                sbJSON.Append("<difficultFactor>" + subject.DifficultFactor.Trim() + "</difficultFactor>");
+                sbJSON.Append("<courseChapter>" + SecurityElement.Escape(subject.CourseChapter.Trim()) + "</courseChapter>");
+                sbJSON.Append("<difficultFactor>" + SecurityElement.Escape(subject.DifficultFactor.Trim()) + "</difficultFactor>");
                 sbJSON.Append("<id>" + subject.Id.ToString().Trim() + "</id>");
                 sbJSON.Append("</row>");
             }

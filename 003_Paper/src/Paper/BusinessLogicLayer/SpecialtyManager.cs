@@ -27,7 +27,8 @@ namespace Paper.BusinessLogicLayer
             {
                 rtnresult += "['" + specialty.SpecialtyID + "','" + specialty.SpecialtyName + "'],";
             }
-            rtnresult = rtnresult.Substring(0, rtnresult.Length - 1);
+            if (rtnresult.EndsWith(","))
+                rtnresult = rtnresult.Substring(0, rtnresult.Length - 1);
             rtnresult += "]";
             return rtnresult;
         }

@@ -16,7 +16,7 @@ namespace Paper.BusinessLogicLayer
 
         public List<Teacher> SelectAll(string departmentID)
         {
-            return teacherDao.SelectAll();
+            return teacherDao.SelectAll().FindAll(teacher => teacher.DepartmentID == departmentID);
         }
         
         public string SearchPaging(int start,int limit)
@@ -32,7 +32,6 @@ namespace Paper.BusinessLogicLayer
                 jsonObj.AddItem("teacherSex", teacher.TeacherSex);
                 jsonObj.AddItem("postName", teacher.PostName);
                 jsonObj.AddItem("PID", teacher.PID);
-                jsonObj.AddItem("teacherPassword", teacher.TeacherPassword);
                 jsonObj.AddItem("Id", teacher.Id.ToString());
                 jsonObj.ItemOk();
             }          

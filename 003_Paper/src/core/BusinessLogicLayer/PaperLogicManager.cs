@@ -76,6 +76,8 @@ namespace core.BusinessLogicLayer
                         return "该题型已存在，如果要在该题型上继续添加的话，请点击添加按钮，否则请重新选择题型！！！";
                 }
             }
+            else
+                list.Clear();//创建新试卷时 原来试卷的题型不再算数
             
             //将添加过的同种题型存入list
             if (i >= list.Count)
@@ -97,8 +99,8 @@ namespace core.BusinessLogicLayer
                 else
                     return s;
             }
-            // Also reached when i is below list.Count and nothing is fetched; the caller then gets
-            // the success text for a type that was not added.
+            // Also reached when arr holds fewer types than list (an arr not drawn by this instance)
+            // and nothing is fetched.
             return "试题已经成功获取";
 
         }
@@ -122,11 +124,11 @@ namespace core.BusinessLogicLayer
             {
                 PaperTitleNum paperTitleNum = list[i];
                 sql = "insert into paperTitleNumber values(" + paperHeadInfo.paperID + ",'" + sqlText(paperHeadInfo.teacherID) + "','" + sqlText(paperTitleNum.titleType) + "','" + sqlText(paperTitleNum.titleNumber) + "','" + sqlText(paperTitleNum.difficultFactor) + "'," + paperTitleNum.courseChapterFrom + "," + paperTitleNum.courseChapterTo + ")";
-                s = paperLogicDataAccess.setData(sql);
-
+                String result = paperLogicDataAccess.setData(sql);
+                if (s.Equals("数据写入成功"))
+                    s = result;
             }
-            // Only the result of the last insert is returned; an earlier failure is hidden, and an
-            // empty list returns the header insert result.
+            // The first failure is returned; all inserts are still attempted.
             return s;
         }
         //获取试卷的页面的ID信息
@@ -166,8 +168,10 @@ namespace core.BusinessLogicLayer
             // The document bytes go in as the @file parameter rather than as text in the SQL
             // string.
             sql = "insert into paper (paperID,teacherID,courseID,PaperContent) values(" + paperHeadInfo.paperID + ",'" + sqlText(paperHeadInfo.teacherID) + "','" + sqlText(paperHeadInfo.courseID) + "',@file)";
-            // s is overwritten, so only the document insert result is returned.
-            s = paperLogicDataAccess.setData(bytes, sql);
+            // A failure of either insert is returned; the first one when both fail.
+            String saved = paperLogicDataAccess.setData(bytes, sql);
+            if (s.Equals("数据写入成功"))
+                s = saved;
             return s;
         }
         //转义SQL字符串中的单引号

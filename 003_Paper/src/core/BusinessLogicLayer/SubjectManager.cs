@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Security;
 using System.Data;
 using core.BusinessObject;
 
@@ -56,12 +57,12 @@ namespace core.BusinessLogicLayer
             {
                 str.Append("<row>");
                 str.Append("<subjectID>" + objSubject.SubjectID.Trim() + "</subjectID>");
-                str.Append("<courseName>" + objSubject.CourseName.Trim() + "</courseName>");
-                str.Append("<themeName>" + objSubject.ThemeName.Trim() + "</themeName>");
+                str.Append("<courseName>" + SecurityElement.Escape(objSubject.CourseName.Trim()) + "</courseName>");
+                str.Append("<themeName>" + SecurityElement.Escape(objSubject.ThemeName.Trim()) + "</themeName>");
                 str.Append("<subjectContent><![CDATA[" + objSubject.SubjectContent.Trim() + "]]></subjectContent>");
                 str.Append("<subjectAnswer><![CDATA[" + objSubject.SubjectAnswer.Trim() + "]]></subjectAnswer>");
-                str.Append("<courseChapter>" + objSubject.CourseChapter.Trim() + "</courseChapter>");
-                str.Append("<difficultFactor>" + objSubject.DifficultFactor.Trim() + "</difficultFactor>");
+                str.Append("<courseChapter>" + SecurityElement.Escape(objSubject.CourseChapter.Trim()) + "</courseChapter>");
+                str.Append("<difficultFactor>" + SecurityElement.Escape(objSubject.DifficultFactor.Trim()) + "</difficultFactor>");
                 str.Append("<Id>" + objSubject.Id.ToString().Trim() + "</Id>");
                 str.Append("</row>");
             }
@@ -94,12 +95,12 @@ namespace core.BusinessLogicLayer
             {
                 str.Append("<row>");
                 str.Append("<subjectID>" + objSubject.SubjectID.Trim() + "</subjectID>");
-                str.Append("<courseName>" + objSubject.CourseName.Trim() + "</courseName>");
-                str.Append("<themeName>" + objSubject.ThemeName.Trim() + "</themeName>");
+                str.Append("<courseName>" + SecurityElement.Escape(objSubject.CourseName.Trim()) + "</courseName>");
+                str.Append("<themeName>" + SecurityElement.Escape(objSubject.ThemeName.Trim()) + "</themeName>");
                 str.Append("<subjectContent><![CDATA[" + objSubject.SubjectContent.Trim() + "]]></subjectContent>");
                 str.Append("<subjectAnswer><![CDATA[" + objSubject.SubjectAnswer.Trim() + "]]></subjectAnswer>");
-                str.Append("<courseChapter>" + objSubject.CourseChapter.Trim() + "</courseChapter>");
-                str.Append("<difficultFactor>" + objSubject.DifficultFactor.Trim() + "</difficultFactor>");
+                str.Append("<courseChapter>" + SecurityElement.Escape(objSubject.CourseChapter.Trim()) + "</courseChapter>");
+                str.Append("<difficultFactor>" + SecurityElement.Escape(objSubject.DifficultFactor.Trim()) + "</difficultFactor>");
                 str.Append("<id>" + objSubject.Id.ToString().Trim() + "</id>");
                 str.Append("</row>");
             }

@@ -112,8 +112,8 @@ namespace core.BusinessLogicLayer
             }
             finally
             {
-                oDoc.Close(ref oMissing, ref oMissing, ref oMissing);
-                oDocAnswer.Close(ref oMissing, ref oMissing, ref oMissing);
+                oDoc?.Close(ref oMissing, ref oMissing, ref oMissing);
+                oDocAnswer?.Close(ref oMissing, ref oMissing, ref oMissing);
                 oWord.Quit(ref oMissing, ref oMissing, ref oMissing);
             }
             return objWordObject;
@@ -146,7 +146,7 @@ namespace core.BusinessLogicLayer
             }
             catch (Exception e)
             {
-                oDocAnswer.Close(ref oMissing, ref oMissing, ref oMissing);
+                oDocAnswer?.Close(ref oMissing, ref oMissing, ref oMissing);
                 oWord.Quit(ref oMissing, ref oMissing, ref oMissing);
                 objWordObject.Wordflag = false;
                 return objWordObject;
