@@ -152,7 +152,7 @@ public class SubjectDataAccess
     {
         // Runs arbitrary SQL text; the result set must contain all eight columns read below or the
         // indexer throws.
-        List<Subject> tr = new List<Subject>();
+        List<Subject> subjects = new List<Subject>();
 
         SqlConnection cn = new SqlConnection(_connectionString);
         SqlCommand cmd = new SqlCommand();
@@ -161,22 +161,22 @@ public class SubjectDataAccess
         using (cn)
         {
             cn.Open();
-            SqlDataReader athrReader = cmd.ExecuteReader();
-            while (athrReader.Read())
+            SqlDataReader reader = cmd.ExecuteReader();
+            while (reader.Read())
             {
-                string subjectID = athrReader["subjectID"].ToString().Trim();
-                string courseName = athrReader["courseName"].ToString().Trim();
-                string themeType = athrReader["themeType"].ToString().Trim();
-                string subjectContent = athrReader["subjectContent"].ToString().Trim();
-                string subjectAnswer = athrReader["subjectAnswer"].ToString().Trim();
-                string courseChapter = athrReader["courseChapter"].ToString().Trim();
-                string difficultFactor = athrReader["difficultFactor"].ToString().Trim();
+                string subjectID = reader["subjectID"].ToString().Trim();
+                string courseName = reader["courseName"].ToString().Trim();
+                string themeType = reader["themeType"].ToString().Trim();
+                string subjectContent = reader["subjectContent"].ToString().Trim();
+                string subjectAnswer = reader["subjectAnswer"].ToString().Trim();
+                string courseChapter = reader["courseChapter"].ToString().Trim();
+                string difficultFactor = reader["difficultFactor"].ToString().Trim();
                 // id must be a non-null int column or this cast throws.
-                int id = (int)athrReader["id"];
-                tr.Add(new Subject(subjectID, courseName, themeType, subjectContent, subjectAnswer, courseChapter, difficultFactor, id));
+                int id = (int)reader["id"];
+                subjects.Add(new Subject(subjectID, courseName, themeType, subjectContent, subjectAnswer, courseChapter, difficultFactor, id));
             }
         }
-        return tr;
+        return subjects;
     }
 
     /// <summary>
@@ -302,20 +302,20 @@ public class SubjectDataAccess
             using (cn)
             {
                 cn.Open();
-                SqlDataReader athrReader = cmd.ExecuteReader();
-                while (athrReader.Read())
+                SqlDataReader reader = cmd.ExecuteReader();
+                while (reader.Read())
                 {
-                    string temp = athrReader["a"].ToString();
+                    string temp = reader["a"].ToString();
                     if (temp.Equals("") || temp == null)
                     {
                         maxSubjectID++;
                     }
                     else
-                        maxSubjectID = (int)athrReader["a"];
+                        maxSubjectID = (int)reader["a"];
                 }
                 // Two concurrent inserts can read the same maximum and collide on subjectID, since
                 // nothing locks between read and write.
-                athrReader.Close();
+                reader.Close();
             }
 
             //新题目编号

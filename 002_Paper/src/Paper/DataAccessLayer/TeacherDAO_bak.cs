@@ -28,7 +28,7 @@ namespace Paper.DataAccessLayer
 
         public static List<Teacher> SelectAll()
         {
-            List<Teacher> tr = new List<Teacher>();
+            List<Teacher> teachers = new List<Teacher>();
 
             SqlConnection cn = new SqlConnection(_connectionString);
             SqlCommand cmd = new SqlCommand();
@@ -37,17 +37,17 @@ namespace Paper.DataAccessLayer
             using (cn)
             {
                 cn.Open();
-                SqlDataReader athrReader = cmd.ExecuteReader();
-                while (athrReader.Read())
+                SqlDataReader reader = cmd.ExecuteReader();
+                while (reader.Read())
                 {
                     Teacher teacher = new Teacher();
-                    teacher.TeacherID = athrReader["teacherID"].ToString();
-                    teacher.TeacherName = athrReader["teacherName"].ToString();
-                    teacher.DepartmentID = athrReader["departmentID"].ToString();
-                    tr.Add(teacher);
+                    teacher.TeacherID = reader["teacherID"].ToString();
+                    teacher.TeacherName = reader["teacherName"].ToString();
+                    teacher.DepartmentID = reader["departmentID"].ToString();
+                    teachers.Add(teacher);
                 }
             }
-            return tr;
+            return teachers;
         }
 
         #endregion
@@ -55,7 +55,7 @@ namespace Paper.DataAccessLayer
         #region SearchPaging
         public static List<Teacher> SearchPaging(int start, int limit)
         {
-            List<Teacher> tr = new List<Teacher>();
+            List<Teacher> teachers = new List<Teacher>();
 
             SqlConnection cn = new SqlConnection(_connectionString);
             SqlCommand cmd = new SqlCommand();
@@ -69,17 +69,17 @@ namespace Paper.DataAccessLayer
             using (cn)
             {
                 cn.Open();
-                SqlDataReader athrReader = cmd.ExecuteReader();
-                while (athrReader.Read())
+                SqlDataReader reader = cmd.ExecuteReader();
+                while (reader.Read())
                 {
                     Teacher teacher = new Teacher();
-                    teacher.TeacherID = athrReader["teacherID"].ToString();
-                    teacher.TeacherName = athrReader["teacherName"].ToString();
-                    teacher.DepartmentID = athrReader["departmentID"].ToString();
-                    tr.Add(teacher);
+                    teacher.TeacherID = reader["teacherID"].ToString();
+                    teacher.TeacherName = reader["teacherName"].ToString();
+                    teacher.DepartmentID = reader["departmentID"].ToString();
+                    teachers.Add(teacher);
                 }
             }
-            return tr;
+            return teachers;
         }
         #endregion
 
@@ -97,11 +97,11 @@ namespace Paper.DataAccessLayer
         #region SelectAllBYDepartment
         public static List<Teacher> SelectAll(string departmentID)
         {
-            List<Teacher> tr = new List<Teacher>();
+            List<Teacher> teachers = new List<Teacher>();
 
             // A null department returns an empty list without touching the database.
             if (departmentID == null)
-                return tr;
+                return teachers;
             else
             {
                 SqlConnection cn = new SqlConnection(_connectionString);
@@ -114,18 +114,18 @@ namespace Paper.DataAccessLayer
                 {
                     cn.Open();
 
-                    SqlDataReader athrReader = cmd.ExecuteReader();
-                    while (athrReader.Read())
+                    SqlDataReader reader = cmd.ExecuteReader();
+                    while (reader.Read())
                     {
                         Teacher teacher = new Teacher();
-                        teacher.TeacherID = athrReader["teacherID"].ToString();
-                        teacher.TeacherName = athrReader["teacherName"].ToString();
-                        teacher.TeachingDepartment = athrReader["teachingDepartment"].ToString();
-                        teacher.DepartmentID = athrReader["departmentID"].ToString();
-                        tr.Add(teacher);
+                        teacher.TeacherID = reader["teacherID"].ToString();
+                        teacher.TeacherName = reader["teacherName"].ToString();
+                        teacher.TeachingDepartment = reader["teachingDepartment"].ToString();
+                        teacher.DepartmentID = reader["departmentID"].ToString();
+                        teachers.Add(teacher);
                     }
                 }
-                return tr;
+                return teachers;
             }
         }
         #endregion

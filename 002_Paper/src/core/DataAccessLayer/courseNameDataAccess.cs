@@ -21,7 +21,7 @@ namespace core.DataAccessLayer
         {
             // Each Course built here carries a kind code as its second argument: 0 course name, 1
             // teacher, 2 question type, 3 difficulty.
-            List<Course> tr = new List<Course>();
+            List<Course> courseList = new List<Course>();
             SqlConnection cn = new SqlConnection(_connectionString);
             SqlCommand cmd = new SqlCommand();
             cmd.Connection = cn;
@@ -31,15 +31,15 @@ namespace core.DataAccessLayer
             using (cn)
             {
                 cn.Open();
-                SqlDataReader athrReader = cmd.ExecuteReader();
-                while (athrReader.Read())
+                SqlDataReader reader = cmd.ExecuteReader();
+                while (reader.Read())
                 {
                     // The cast to string throws on a NULL teacherName, so the column is assumed
                     // non-null.
-                    tr.Add(new Course((string)athrReader["teacherName"], 1));
+                    courseList.Add(new Course((string)reader["teacherName"], 1));
                 }
             }
-            return tr;
+            return courseList;
         }
         #endregion
 
@@ -47,7 +47,7 @@ namespace core.DataAccessLayer
         //<5> 检索难度系数
         public static List<Course> selectDifficultFactor()
         {
-            List<Course> tr = new List<Course>();
+            List<Course> courseList = new List<Course>();
             SqlConnection cn = new SqlConnection(_connectionString);
             SqlCommand cmd = new SqlCommand();
             cmd.Connection = cn;
@@ -55,32 +55,32 @@ namespace core.DataAccessLayer
             using (cn)
             {
                 cn.Open();
-                SqlDataReader athrReader = cmd.ExecuteReader();
-                while (athrReader.Read())
+                SqlDataReader reader = cmd.ExecuteReader();
+                while (reader.Read())
                 {
                     int index = 0;
                     //判断找所有题目的难度系数是否有重复的，如果有就不管它，如果没有就写入队列
-                    for (; index < tr.Count && !tr[index].difficultFactor.ToString().Equals(athrReader["difficultFactor"].ToString()); index++) ;
+                    for (; index < courseList.Count && !courseList[index].difficultFactor.ToString().Equals(reader["difficultFactor"].ToString()); index++) ;
                     // Index below Count means a match was found, so this row repeats a kept value
                     // and is skipped.
-                    if (!(index >= tr.Count))
+                    if (!(index >= courseList.Count))
                     {
                         continue;
                     }
 
                     // ToString never returns null here; a NULL column reads as DBNull, whose text
                     // is empty, so this filters out NULLs and blank strings before the cast below.
-                    if (athrReader["difficultFactor"].ToString() == null || athrReader["difficultFactor"].ToString().Equals(""))
+                    if (reader["difficultFactor"].ToString() == null || reader["difficultFactor"].ToString().Equals(""))
                     {
                         continue;
                     }
                     // The string cast requires difficultFactor to be a character column; a numeric
                     // column would throw here.
-                    tr.Add(new Course((string)athrReader["difficultFactor"], 3));
+                    courseList.Add(new Course((string)reader["difficultFactor"], 3));
 
                 }
             }
-            return tr;
+            return courseList;
         }
         #endregion
 
@@ -88,7 +88,7 @@ namespace core.DataAccessLayer
         //<2> 检索题目的题型
         public static List<Course> selectThemeType()
         {
-            List<Course> tr = new List<Course>();
+            List<Course> courseList = new List<Course>();
             SqlConnection cn = new SqlConnection(_connectionString);
             SqlCommand cmd = new SqlCommand();
             cmd.Connection = cn;
@@ -96,13 +96,13 @@ namespace core.DataAccessLayer
             using (cn)
             {
                 cn.Open();
-                SqlDataReader athrReader = cmd.ExecuteReader();
-                while (athrReader.Read())
+                SqlDataReader reader = cmd.ExecuteReader();
+                while (reader.Read())
                 {
-                    tr.Add(new Course((string)athrReader["themeType"], 2));
+                    courseList.Add(new Course((string)reader["themeType"], 2));
                 }
             }
-            return tr;
+            return courseList;
         }
         #endregion 
 
@@ -110,7 +110,7 @@ namespace core.DataAccessLayer
         //<4> 检索课程章节
         public static List<Course> selectCourseChapter()
         {
-            List<Course> tr = new List<Course>();
+            List<Course> courseList = new List<Course>();
             SqlConnection cn = new SqlConnection(_connectionString);
             SqlCommand cmd = new SqlCommand();
             cmd.Connection = cn;
@@ -120,15 +120,15 @@ namespace core.DataAccessLayer
             using (cn)
             {
                 cn.Open();
-                SqlDataReader athrReader = cmd.ExecuteReader();
-                while (athrReader.Read())
+                SqlDataReader reader = cmd.ExecuteReader();
+                while (reader.Read())
                 {
                     // The cast assumes courseChapter is a non-null int column; any NULL chapter
                     // makes the whole call throw.
-                    tr.Add(new Course((int)athrReader["courseChapter"]));
+                    courseList.Add(new Course((int)reader["courseChapter"]));
                 }
             }
-            return tr;
+            return courseList;
         }
         #endregion 
 
@@ -136,7 +136,7 @@ namespace core.DataAccessLayer
         //<3> 检索课程名
         public static List<Course> selectCourseName()
         {
-            List<Course> tr = new List<Course>();
+            List<Course> courseList = new List<Course>();
             SqlConnection cn = new SqlConnection(_connectionString);
             SqlCommand cmd = new SqlCommand();
             cmd.Connection = cn;
@@ -144,15 +144,15 @@ namespace core.DataAccessLayer
             using (cn)
             {
                 cn.Open();
-                SqlDataReader athrReader = cmd.ExecuteReader();
-                while (athrReader.Read())
+                SqlDataReader reader = cmd.ExecuteReader();
+                while (reader.Read())
                 {
                     // Kind code 0 marks a course name, matching the codes used in the other
                     // methods.
-                    tr.Add(new Course((string)athrReader["courseName"], 0));
+                    courseList.Add(new Course((string)reader["courseName"], 0));
                 }
             }
-            return tr;
+            return courseList;
         }
         #endregion 
     }

@@ -27,7 +27,7 @@ namespace core.DataAccessLayer
         public static List<Course> selectTeacherName()
         {
             // Returns an empty list when the teacher table has no rows.
-            List<Course> pb = new List<Course>();
+            List<Course> courseList = new List<Course>();
             // Create a Database object
             using (SqlConnection cnn = new SqlConnection(_connectionString))
             {
@@ -44,17 +44,17 @@ namespace core.DataAccessLayer
                 while (reader.Read())
                 {
                     //save each column into a program variable
-                    pb.Add(new Course((string)reader["teacherName"],1));
+                    courseList.Add(new Course((string)reader["teacherName"],1));
                 }
             }
-            return pb;
+            return courseList;
 
         }
 
         //查询难度系数
         public static List<Course> selectDifficultFactor()
         {
-            List<Course> pb = new List<Course>();
+            List<Course> courseList = new List<Course>();
             // Create a Database object
             using (SqlConnection cnn = new SqlConnection(_connectionString))
             {
@@ -73,29 +73,29 @@ namespace core.DataAccessLayer
                     int i;
                     // Linear search for a value already in the list; with n distinct values this
                     // costs O(n) per row.
-                    for (i = 0; i < pb.Count; i++)
+                    for (i = 0; i < courseList.Count; i++)
                     {
-                        if (pb[i].difficultFactor.ToString().Equals(reader["difficultFactor"].ToString())) break;
+                        if (courseList[i].difficultFactor.ToString().Equals(reader["difficultFactor"].ToString())) break;
                     }
                     // Only reached when no break happened, meaning the value is new.
-                    if (i >= pb.Count)
+                    if (i >= courseList.Count)
                     {
                         // Skips empty values, including a NULL column, whose DBNull converts to an
                         // empty string; ToString never returns null here.
                         if (reader["difficultFactor"].ToString() == null || reader["difficultFactor"].ToString().Equals("")) continue;
                         //save each column into a program variable
-                        pb.Add(new Course((string)reader["difficultFactor"],3));
+                        courseList.Add(new Course((string)reader["difficultFactor"],3));
                     }
                 }
             }
-            return pb;
+            return courseList;
 
         }
 
         //查询主题分类
         public static List<Course> selectThemeType()
         {
-            List<Course> pb = new List<Course>();
+            List<Course> courseList = new List<Course>();
             // Create a Database object
             using (SqlConnection cnn = new SqlConnection(_connectionString))
             {
@@ -111,17 +111,17 @@ namespace core.DataAccessLayer
                 while (reader.Read())
                 {
                     //save each column into a program variable
-                    pb.Add(new Course((string)reader["themeType"],2));
+                    courseList.Add(new Course((string)reader["themeType"],2));
                 }
             }
-            return pb;
+            return courseList;
 
         }
 
         //查询章节
         public static List<Course> selectCourseChapter()
         {
-            List<Course> pb = new List<Course>();
+            List<Course> courseList = new List<Course>();
             // Create a Database object
             using (SqlConnection cnn = new SqlConnection(_connectionString))
             {
@@ -138,17 +138,17 @@ namespace core.DataAccessLayer
                 while (reader.Read())
                 {
                     //save each column into a program variable
-                    pb.Add(new Course((int)reader["courseChapter"]));
+                    courseList.Add(new Course((int)reader["courseChapter"]));
                 }
             }
-            return pb;
+            return courseList;
 
         }
 
         //查询课程名
         public static List<Course> selectCourseName()
         {
-            List<Course> pb = new List<Course>();
+            List<Course> courseList = new List<Course>();
             // Create a Database object
             using (SqlConnection cnn = new SqlConnection(_connectionString))
             {
@@ -164,10 +164,10 @@ namespace core.DataAccessLayer
                 while (reader.Read())
                 {
                     //save each column into a program variable
-                    pb.Add(new Course((string)reader["courseName"],0));
+                    courseList.Add(new Course((string)reader["courseName"],0));
                 }
             }
-            return pb;
+            return courseList;
 
         }
 
