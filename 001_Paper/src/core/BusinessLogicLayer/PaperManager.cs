@@ -15,9 +15,9 @@ namespace core.BusinessLogicLayer
         public string SelectTeacherName()
         {
             string resultstring = "[";
-            TeacherDAO teacherManager = new TeacherDAO();
+            TeacherDAO teacherDao = new TeacherDAO();
 
-            List<Teacher> list = teacherManager.SelectAll();
+            List<Teacher> list = teacherDao.SelectAll();
             foreach (Teacher objteacher in list)
             {
                 resultstring = resultstring + "['" + objteacher.TeacherID + "','" + objteacher.TeacherName + "'],";
@@ -32,9 +32,9 @@ namespace core.BusinessLogicLayer
         {
             string resultstring = "[";
             List<core.BusinessObject.Course> list = courseNameDataAccess.selectDifficultFactor();
-            foreach (core.BusinessObject.Course courseName in list)
+            foreach (core.BusinessObject.Course course in list)
             {
-                resultstring = resultstring + "['" + courseName.difficultFactor + "','" + courseName.difficultFactor + "'],";
+                resultstring = resultstring + "['" + course.difficultFactor + "','" + course.difficultFactor + "'],";
             }
             if (resultstring.EndsWith(","))
                 resultstring = resultstring.Substring(0, resultstring.Length - 1);
@@ -46,9 +46,9 @@ namespace core.BusinessLogicLayer
         {
             string resultstring = "[";
             List<core.BusinessObject.Course> list = courseNameDataAccess.selectThemeType();
-            foreach (core.BusinessObject.Course courseName in list)
+            foreach (core.BusinessObject.Course course in list)
             {
-                resultstring = resultstring + "['" + courseName.themeType + "','" + courseName.themeType + "'],";
+                resultstring = resultstring + "['" + course.themeType + "','" + course.themeType + "'],";
             }
             if (resultstring.EndsWith(","))
                 resultstring = resultstring.Substring(0, resultstring.Length - 1);
@@ -60,9 +60,9 @@ namespace core.BusinessLogicLayer
         {
             string resultstring = "[";
             List<core.BusinessObject.Course> list = courseNameDataAccess.selectCourseChapter();
-            foreach (core.BusinessObject.Course courseName in list)
+            foreach (core.BusinessObject.Course course in list)
             {
-                resultstring = resultstring + "['" + courseName.courseChapter + "','" + courseName.courseChapter + "'],";
+                resultstring = resultstring + "['" + course.courseChapter + "','" + course.courseChapter + "'],";
             }
             if (resultstring.EndsWith(","))
                 resultstring = resultstring.Substring(0, resultstring.Length - 1);
@@ -74,9 +74,9 @@ namespace core.BusinessLogicLayer
         {
 
             string resultstring = "[";
-            CourseDAO CourseDAO = new CourseDAO();
+            CourseDAO courseDao = new CourseDAO();
 
-            List<Paper.BusinessObject.Course> list = CourseDAO.SelectAll();
+            List<Paper.BusinessObject.Course> list = courseDao.SelectAll();
             foreach (Paper.BusinessObject.Course course in list)
             {
                 resultstring = resultstring + "['" + course.CourseID + "','" + course.CourseName + "'],";

@@ -48,26 +48,26 @@ namespace core.BusinessLogicLayer
 
         public string SearchPaging(int start, int limit)
         {
-            StringBuilder sbJSON = new StringBuilder();
+            StringBuilder sbXML = new StringBuilder();
             
-            sbJSON.Append("<dataset>");
-            sbJSON.Append("<results>" + subjectDao.GetAllCount() + "</results>");
+            sbXML.Append("<dataset>");
+            sbXML.Append("<results>" + subjectDao.GetAllCount() + "</results>");
             List<Subject> subjects = this.subjectDao.SearchPaging(start, limit);
             foreach(Subject subject in subjects)
             {
-                sbJSON.Append("<row>");
-                sbJSON.Append("<subjectID>" + subject.SubjectID.Trim() + "</subjectID>");
-                sbJSON.Append("<courseName>" + SecurityElement.Escape(subject.CourseName.Trim()) + "</courseName>");
-                sbJSON.Append("<themeName>" + SecurityElement.Escape(subject.ThemeName.Trim()) + "</themeName>");
-                sbJSON.Append("<subjectContent><![CDATA[" + subject.SubjectContent.Trim() + "]]></subjectContent>");
-                sbJSON.Append("<subjectAnswer><![CDATA[" + subject.SubjectAnswer.Trim() + "]]></subjectAnswer>");
-                sbJSON.Append("<courseChapter>" + SecurityElement.Escape(subject.CourseChapter.Trim()) + "</courseChapter>");
-                sbJSON.Append("<difficultFactor>" + SecurityElement.Escape(subject.DifficultFactor.Trim()) + "</difficultFactor>");
-                sbJSON.Append("<id>" + subject.Id.ToString().Trim() + "</id>");
-                sbJSON.Append("</row>");
+                sbXML.Append("<row>");
+                sbXML.Append("<subjectID>" + subject.SubjectID.Trim() + "</subjectID>");
+                sbXML.Append("<courseName>" + SecurityElement.Escape(subject.CourseName.Trim()) + "</courseName>");
+                sbXML.Append("<themeName>" + SecurityElement.Escape(subject.ThemeName.Trim()) + "</themeName>");
+                sbXML.Append("<subjectContent><![CDATA[" + subject.SubjectContent.Trim() + "]]></subjectContent>");
+                sbXML.Append("<subjectAnswer><![CDATA[" + subject.SubjectAnswer.Trim() + "]]></subjectAnswer>");
+                sbXML.Append("<courseChapter>" + SecurityElement.Escape(subject.CourseChapter.Trim()) + "</courseChapter>");
+                sbXML.Append("<difficultFactor>" + SecurityElement.Escape(subject.DifficultFactor.Trim()) + "</difficultFactor>");
+                sbXML.Append("<id>" + subject.Id.ToString().Trim() + "</id>");
+                sbXML.Append("</row>");
             }
-            sbJSON.Append("</dataset>");
-            return sbJSON.ToString();
+            sbXML.Append("</dataset>");
+            return sbXML.ToString();
         }
 
         public List<Subject> GetPaper(int paperId)
@@ -77,26 +77,26 @@ namespace core.BusinessLogicLayer
 
         public string GetTitles(int paperId)
         {
-            StringBuilder sbJSON = new StringBuilder();
+            StringBuilder sbXML = new StringBuilder();
 
-            sbJSON.Append("<dataset>");
+            sbXML.Append("<dataset>");
             List<Subject> subjects = this.subjectDao.SearchTitles(paperId);
-            sbJSON.Append("<results>" + subjects.Count + "</results>");
+            sbXML.Append("<results>" + subjects.Count + "</results>");
             foreach (Subject subject in subjects)
             {
-                sbJSON.Append("<row>");
-                sbJSON.Append("<subjectID>" + subject.SubjectID.Trim() + "</subjectID>");
-                sbJSON.Append("<courseName>" + SecurityElement.Escape(subject.CourseName.Trim()) + "</courseName>");
-                sbJSON.Append("<themeName>" + SecurityElement.Escape(subject.ThemeName.Trim()) + "</themeName>");
-                sbJSON.Append("<subjectContent><![CDATA[" + subject.SubjectContent.Trim() + "]]></subjectContent>");
-                sbJSON.Append("<subjectAnswer><![CDATA[" + subject.SubjectAnswer.Trim() + "]]></subjectAnswer>");
-                sbJSON.Append("<courseChapter>" + SecurityElement.Escape(subject.CourseChapter.Trim()) + "</courseChapter>");
-                sbJSON.Append("<difficultFactor>" + SecurityElement.Escape(subject.DifficultFactor.Trim()) + "</difficultFactor>");
-                sbJSON.Append("<id>" + subject.Id.ToString().Trim() + "</id>");
-                sbJSON.Append("</row>");
+                sbXML.Append("<row>");
+                sbXML.Append("<subjectID>" + subject.SubjectID.Trim() + "</subjectID>");
+                sbXML.Append("<courseName>" + SecurityElement.Escape(subject.CourseName.Trim()) + "</courseName>");
+                sbXML.Append("<themeName>" + SecurityElement.Escape(subject.ThemeName.Trim()) + "</themeName>");
+                sbXML.Append("<subjectContent><![CDATA[" + subject.SubjectContent.Trim() + "]]></subjectContent>");
+                sbXML.Append("<subjectAnswer><![CDATA[" + subject.SubjectAnswer.Trim() + "]]></subjectAnswer>");
+                sbXML.Append("<courseChapter>" + SecurityElement.Escape(subject.CourseChapter.Trim()) + "</courseChapter>");
+                sbXML.Append("<difficultFactor>" + SecurityElement.Escape(subject.DifficultFactor.Trim()) + "</difficultFactor>");
+                sbXML.Append("<id>" + subject.Id.ToString().Trim() + "</id>");
+                sbXML.Append("</row>");
             }
-            sbJSON.Append("</dataset>");
-            return sbJSON.ToString();
+            sbXML.Append("</dataset>");
+            return sbXML.ToString();
         }
 
         public int Update(Subject objSubject)
