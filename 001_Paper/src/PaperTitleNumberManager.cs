@@ -38,8 +38,7 @@ public class PaperTitleNumberManager
 
     public bool HasThisType(int parentId,string titleType)
     {
-        int tmp = this.paperTitleNumberDao.GetTitleNumberByType(parentId, titleType);
-        if (tmp > 0)
+        if (this.paperTitleNumberDao.GetTitleNumberByType(parentId, titleType) > 0)
         {
             return true;
         }

@@ -27,10 +27,10 @@ public class SubjectDataAccess
     {
         System.Data.DataSet ds = new System.Data.DataSet();
 
-        System.Data.SqlClient.SqlConnection cn = new System.Data.SqlClient.SqlConnection(_connectionString);
+        SqlConnection cn = new SqlConnection(_connectionString);
 
         string sqlSelect = "select CourseName from course";
-        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(sqlSelect, cn);
+        SqlDataAdapter da = new SqlDataAdapter(sqlSelect, cn);
         // Fill opens and closes the connection itself, so no explicit Open is needed.
         da.Fill(ds, "courseName");
 
@@ -41,10 +41,10 @@ public class SubjectDataAccess
     {
         System.Data.DataSet ds = new System.Data.DataSet();
 
-        System.Data.SqlClient.SqlConnection cn = new System.Data.SqlClient.SqlConnection(_connectionString);
+        SqlConnection cn = new SqlConnection(_connectionString);
 
         string sqlSelect = "select themeType from theme";
-        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(sqlSelect, cn);
+        SqlDataAdapter da = new SqlDataAdapter(sqlSelect, cn);
         da.Fill(ds, "typeName");
 
         return ds;
@@ -58,10 +58,10 @@ public class SubjectDataAccess
     {
         System.Data.DataSet ds = new System.Data.DataSet();
 
-        System.Data.SqlClient.SqlConnection cn = new System.Data.SqlClient.SqlConnection(_connectionString);
+        SqlConnection cn = new SqlConnection(_connectionString);
 
         string sqlSelect = "select course.courseName,theme.themeType,subjectContent,subjectAnswer,courseChapter,difficultFactor from course,theme,subjectStoreRoom where course.courseID=subjectStoreRoom.courseID and theme.themeID=subjectStoreRoom.themeID and subjectStoreRoom.subjectID=@subjectID";
-        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(sqlSelect, cn);
+        SqlDataAdapter da = new SqlDataAdapter(sqlSelect, cn);
         // A null id becomes DBNull, which matches no row and yields an empty table rather than an
         // error.
         da.SelectCommand.Parameters.AddWithValue("@subjectID", (object)subjectID ?? DBNull.Value);

@@ -13,7 +13,7 @@ public class PaperTitleNumberDAO : BaseDataAccess<PaperTitleNumber,string>
         // titleType is quoted by doubling single quotes; parentId is an int so it cannot break the
         // literal.
         string strSql = "SELECT COUNT(*) FROM dbo.paperTitleNumber WHERE titleType='"+EscapeSqlLiteral(titleType)+"' AND paperid="+parentId;
-        return (int)SQLHelper.ExecuteSqlScalar(strSql);
+        return SQLHelper.ExecuteSqlScalar(strSql);
     }
     //根据试卷编号将某题型的试卷数量增加number
     public int AddTitleNumber(string titleType,int titleNumber,int paperId)

@@ -22,7 +22,6 @@ namespace Paper.BusinessLogicLayer
         public string SearchPaging(int start, int limit)
         {
             JsonHelper joHelper = new JsonHelper();
-            string jsonResult = "";
 
             joHelper.Success = true;
             List<Classes> classess = this.classesDao.SearchPaging(start, limit);
@@ -38,9 +37,7 @@ namespace Paper.BusinessLogicLayer
                 joHelper.ItemOk();
             }
             joHelper.TotalCount = classesDao.GetAllCount();
-            jsonResult = joHelper.ToString();
-
-            return jsonResult;
+            return joHelper.ToString();
         }
 
         public int Update(Classes classesToUpdate)

@@ -22,7 +22,6 @@ namespace Paper.BusinessLogicLayer
         public string SearchPaging(int start, int limit)
         {
             JsonHelper joHelper = new JsonHelper();
-            string jsonResult = "";
 
             joHelper.Success = true;
             List<Course> courses = this.courseDao.SearchPaging(start, limit);
@@ -38,9 +37,7 @@ namespace Paper.BusinessLogicLayer
                 joHelper.ItemOk();
             }
             joHelper.TotalCount = courseDao.GetAllCount();
-            jsonResult = joHelper.ToString();
-
-            return jsonResult;
+            return joHelper.ToString();
         }
 
         public int Update(Course courseToUpdate)

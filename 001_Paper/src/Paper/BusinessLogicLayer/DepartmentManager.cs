@@ -22,7 +22,6 @@ namespace Paper.BusinessLogicLayer
         public string SearchPaging(int start, int limit)
         {
             JsonHelper joHelper = new JsonHelper();
-            string jsonResult = "";
 
             joHelper.Success = true;
             List<Department> departments = this.departmentDao.SearchPaging(start, limit);
@@ -37,9 +36,7 @@ namespace Paper.BusinessLogicLayer
                 joHelper.ItemOk();
             }
             joHelper.TotalCount = departmentDao.GetAllCount();
-            jsonResult = joHelper.ToString();
-
-            return jsonResult;
+            return joHelper.ToString();
         }
 
         public int Update(Department departmentToUpdate)

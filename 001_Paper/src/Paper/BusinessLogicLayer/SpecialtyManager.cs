@@ -36,7 +36,6 @@ namespace Paper.BusinessLogicLayer
         public string SearchPaging(int start, int limit)
         {
             JsonHelper joHelper = new JsonHelper();
-            string jsonResult = "";
 
             joHelper.Success = true;
             List<Specialty> specialtys = this.specialtyDao.SearchPaging(start, limit);
@@ -53,9 +52,7 @@ namespace Paper.BusinessLogicLayer
                 joHelper.ItemOk();
             }
             joHelper.TotalCount = specialtyDao.GetAllCount();
-            jsonResult = joHelper.ToString();
-
-            return jsonResult;
+            return joHelper.ToString();
         }
 
         public int Update(Specialty specialtyToUpdate)

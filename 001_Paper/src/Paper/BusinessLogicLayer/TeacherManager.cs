@@ -21,7 +21,6 @@ namespace Paper.BusinessLogicLayer
         public string SearchPaging(int start, int limit)
         {
             JsonHelper joHelper = new JsonHelper();
-            string jsonResult = "";
 
             joHelper.Success = true;
             List<Teacher> teachers = this.teacherDao.SearchPaging(start, limit);
@@ -36,9 +35,7 @@ namespace Paper.BusinessLogicLayer
                 joHelper.ItemOk();
             }
             joHelper.TotalCount = teacherDao.GetAllCount();
-            jsonResult = joHelper.ToString();
-
-            return jsonResult;
+            return joHelper.ToString();
         }
 
         public int Update(Teacher teacherToUpdate)

@@ -38,7 +38,7 @@ namespace core.BusinessLogicLayer
             if (flag==true) {
                 for (; n < ds.Tables.Count; n++)
                 {
-                    if (paperTitleNum.titleType.Equals(ds.Tables[n].TableName.ToString()))
+                    if (paperTitleNum.titleType.Equals(ds.Tables[n].TableName))
                         return "该题型已存在，如果要在该题型上继续添加的话，请点击添加按钮，否则请重新选择题型！！！";
                 }
             }

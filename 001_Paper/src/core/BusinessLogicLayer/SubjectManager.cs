@@ -63,7 +63,7 @@ namespace core.BusinessLogicLayer
                 sbXML.Append("<subjectAnswer><![CDATA[" + subject.SubjectAnswer.Trim() + "]]></subjectAnswer>");
                 sbXML.Append("<courseChapter>" + SecurityElement.Escape(subject.CourseChapter.Trim()) + "</courseChapter>");
                 sbXML.Append("<difficultFactor>" + SecurityElement.Escape(subject.DifficultFactor.Trim()) + "</difficultFactor>");
-                sbXML.Append("<id>" + subject.Id.ToString().Trim() + "</id>");
+                sbXML.Append("<id>" + subject.Id.ToString() + "</id>");
                 sbXML.Append("</row>");
             }
             sbXML.Append("</dataset>");
@@ -92,7 +92,7 @@ namespace core.BusinessLogicLayer
                 sbXML.Append("<subjectAnswer><![CDATA[" + subject.SubjectAnswer.Trim() + "]]></subjectAnswer>");
                 sbXML.Append("<courseChapter>" + SecurityElement.Escape(subject.CourseChapter.Trim()) + "</courseChapter>");
                 sbXML.Append("<difficultFactor>" + SecurityElement.Escape(subject.DifficultFactor.Trim()) + "</difficultFactor>");
-                sbXML.Append("<id>" + subject.Id.ToString().Trim() + "</id>");
+                sbXML.Append("<id>" + subject.Id.ToString() + "</id>");
                 sbXML.Append("</row>");
             }
             sbXML.Append("</dataset>");

@@ -22,7 +22,6 @@ namespace Paper.BusinessLogicLayer
         public string SearchPaging(int start, int limit)
         {
             JsonHelper json = new JsonHelper();
-            string JsonString = "";
             json.Success = true;
             List<Classes> classesList = classesDao.SearchPaging(start, limit);
             // Each class becomes one JSON item, closed by ItemOk; numeric fields are turned into
@@ -41,8 +40,7 @@ namespace Paper.BusinessLogicLayer
             // TotalCount holds all rows rather than this page, which the front end needs for
             // paging.
             json.TotalCount = classesDao.GetAllCount();
-            JsonString = json.ToString();
-            return JsonString;
+            return json.ToString();
         }
 
         public int Update(Classes classesToUpdate)

@@ -22,7 +22,6 @@ namespace Paper.BusinessLogicLayer
         public string SearchPaging(int start,int limit)
         {
             JsonHelper jsonObj = new JsonHelper();
-            string strJsonObj = "";
             jsonObj.Success = true;
 
             List<Course> courseList = courseDao.SearchPaging(start, limit);
@@ -37,10 +36,9 @@ namespace Paper.BusinessLogicLayer
                 jsonObj.AddItem("Id", course.Id.ToString());
                 jsonObj.ItemOk();
             }
-            jsonObj.TotalCount = (long)courseDao.GetAllCount();
+            jsonObj.TotalCount = courseDao.GetAllCount();
 
-            strJsonObj = jsonObj.ToString();
-            return strJsonObj;
+            return jsonObj.ToString();
         }
 
         public int Update(Course courseToUpdate)

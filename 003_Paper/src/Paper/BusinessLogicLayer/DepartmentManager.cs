@@ -24,7 +24,6 @@ namespace Paper.BusinessLogicLayer
         public string SearchPaging(int start, int limit)
         {
             JsonHelper json = new JsonHelper();
-            string JsonString = "";
             json.Success = true;
             List<Department> departmentList = departmentDao.SearchPaging(start, limit);
             // Each department becomes one JSON item; ItemOk closes the item after its fields are
@@ -43,8 +42,7 @@ namespace Paper.BusinessLogicLayer
             // TotalCount is the count of all rows, not of this page, so the grid can work out the
             // number of pages.
             json.TotalCount = departmentDao.GetAllCount();
-            JsonString = json.ToString();
-            return JsonString;
+            return json.ToString();
         }
 
         public int Update(Department departmentToUpdate)

@@ -39,7 +39,6 @@ namespace Paper.BusinessLogicLayer
         public string SearchPaging(int start,int limit)
         {
             JsonHelper jsonObj = new JsonHelper();
-            string strJsonObj = "";
             jsonObj.Success = true;
 
             List<Specialty> specialtyList = specialtyDao.SearchPaging(start, limit);
@@ -55,10 +54,9 @@ namespace Paper.BusinessLogicLayer
                 jsonObj.AddItem("Id", specialty.Id.ToString());
                 jsonObj.ItemOk();
             }
-            jsonObj.TotalCount = (long)specialtyDao.GetAllCount();
+            jsonObj.TotalCount = specialtyDao.GetAllCount();
 
-            strJsonObj = jsonObj.ToString();
-            return strJsonObj;
+            return jsonObj.ToString();
         }
 
 

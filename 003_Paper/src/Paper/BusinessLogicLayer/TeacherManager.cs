@@ -22,7 +22,6 @@ namespace Paper.BusinessLogicLayer
         public string SearchPaging(int start,int limit)
         {
             JsonHelper jsonObj = new JsonHelper();
-            string strJsonObj = "";
             jsonObj.Success = true;
             List<Teacher> teacherList = teacherDao.SearchPaging(start, limit);
             foreach (Teacher teacher in teacherList)
@@ -35,9 +34,8 @@ namespace Paper.BusinessLogicLayer
                 jsonObj.AddItem("Id", teacher.Id.ToString());
                 jsonObj.ItemOk();
             }          
-            jsonObj.TotalCount = (long)teacherDao.GetAllCount();
-            strJsonObj = jsonObj.ToString();
-            return strJsonObj;
+            jsonObj.TotalCount = teacherDao.GetAllCount();
+            return jsonObj.ToString();
         }
         public int Update(Teacher teacherToUpdate)
         {

@@ -72,7 +72,7 @@ namespace core.BusinessLogicLayer
                 // matching name means the type is a duplicate.
                 for (; i < ds.Tables.Count; i++)
                 {
-                    if (paperTitleNum.titleType.Equals(ds.Tables[i].TableName.ToString()))
+                    if (paperTitleNum.titleType.Equals(ds.Tables[i].TableName))
                         return "该题型已存在，如果要在该题型上继续添加的话，请点击添加按钮，否则请重新选择题型！！！";
                 }
             }
@@ -144,7 +144,7 @@ namespace core.BusinessLogicLayer
         public byte[] get_Byte(string fileName)
         {
             FileInfo file = new FileInfo(fileName);
-            using (System.IO.FileStream filestream = file.OpenRead())
+            using (FileStream filestream = file.OpenRead())
             {
                 // The buffer is sized from the file length, so files over int.MaxValue bytes fail
                 // at Convert.ToInt32.

@@ -63,7 +63,7 @@ namespace core.BusinessLogicLayer
                 str.Append("<subjectAnswer><![CDATA[" + objSubject.SubjectAnswer.Trim() + "]]></subjectAnswer>");
                 str.Append("<courseChapter>" + SecurityElement.Escape(objSubject.CourseChapter.Trim()) + "</courseChapter>");
                 str.Append("<difficultFactor>" + SecurityElement.Escape(objSubject.DifficultFactor.Trim()) + "</difficultFactor>");
-                str.Append("<Id>" + objSubject.Id.ToString().Trim() + "</Id>");
+                str.Append("<Id>" + objSubject.Id.ToString() + "</Id>");
                 str.Append("</row>");
             }
             str.Append("</dataset>");
@@ -101,7 +101,7 @@ namespace core.BusinessLogicLayer
                 str.Append("<subjectAnswer><![CDATA[" + objSubject.SubjectAnswer.Trim() + "]]></subjectAnswer>");
                 str.Append("<courseChapter>" + SecurityElement.Escape(objSubject.CourseChapter.Trim()) + "</courseChapter>");
                 str.Append("<difficultFactor>" + SecurityElement.Escape(objSubject.DifficultFactor.Trim()) + "</difficultFactor>");
-                str.Append("<id>" + objSubject.Id.ToString().Trim() + "</id>");
+                str.Append("<id>" + objSubject.Id.ToString() + "</id>");
                 str.Append("</row>");
             }
             str.Append("</dataset>");

@@ -93,13 +93,13 @@ namespace core.BusinessLogicLayer
                 #endregion
 
 
-                object doc = pathdoc + objPaperHeadInfo.courseName + "(考题)" + System.DateTime.Now.ToString("yyyyMMdd")+".doc";
+                object doc = pathdoc + objPaperHeadInfo.courseName + "(考题)" + DateTime.Now.ToString("yyyyMMdd")+".doc";
                 oDoc.SaveAs(ref doc, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing,
                     ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing);
                 objWordObject.QuestionPath = doc.ToString();
 
 
-                doc = pathdoc + objPaperHeadInfo.courseName + "(答案)" + System.DateTime.Now.ToString("yyyyMMdd")+".doc";
+                doc = pathdoc + objPaperHeadInfo.courseName + "(答案)" + DateTime.Now.ToString("yyyyMMdd")+".doc";
                 oDocAnswer.SaveAs(ref doc, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing,
                     ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing);
                 objWordObject.AnswerPath = doc.ToString();
