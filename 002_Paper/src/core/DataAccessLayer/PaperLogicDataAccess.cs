@@ -14,7 +14,7 @@ namespace core.DataAccessLayer
     {
         private static readonly string _connectionString = ConfigurationManager.AppSettings["GlobalConnectionString"];
 
-        //<1> 组卷的工作集：第一项为题型对应表(themeType, themeID)，第二项为concentrateTestNumberDataSet，每种已抽题型一张表
+        //组卷的工作集：第一项为题型对应表(themeType, themeID)，第二项为concentrateTestNumberDataSet，每种已抽题型一张表
         public ArrayList getlist()
         {
             ArrayList arr = new ArrayList();
@@ -25,7 +25,7 @@ namespace core.DataAccessLayer
             return arr;
         }
 
-        //<2> 由题型名称得到题型编号
+        //由题型名称得到题型编号
         public static PaperTitleNum getThemeTypeID(PaperTitleNum paperTitleNum)
         {
             if (scalar("select themeID from theme where themeType=@value", paperTitleNum.titleType) is int themeID)
@@ -33,7 +33,7 @@ namespace core.DataAccessLayer
             return paperTitleNum;
         }
 
-        //<3> 按题型、难度系数和章节范围随机抽题，以题型名称为表名放入arr[1]；flag为false时新建试卷
+        //按题型、难度系数和章节范围随机抽题，以题型名称为表名放入arr[1]；flag为false时新建试卷
         public string getTheme(PaperTitleNum paperTitleNum, PaperHeadInfo paperHeadInfo, ArrayList arr, bool flag)
         {
             DataSet concentrateTestNumberDataSet = (DataSet)arr[1];
@@ -62,7 +62,7 @@ namespace core.DataAccessLayer
             return "试题已经成功获取";
         }
 
-        //<4> 填写试卷编号(已有最大编号加一)、教师编号和课程编号
+        //填写试卷编号(已有最大编号加一)、教师编号和课程编号
         public static PaperHeadInfo getID(PaperHeadInfo paperHeadInfo)
         {
             if (paperHeadInfo.paperID == 0)
@@ -74,13 +74,13 @@ namespace core.DataAccessLayer
             return paperHeadInfo;
         }
 
-        //<5> 执行写入语句，返回成功信息或错误信息
+        //执行写入语句，返回成功信息或错误信息
         public string setData(string sql)
         {
             return setData(null, sql);
         }
 
-        //<6> 执行带文档字节流(@file)的写入语句
+        //执行带文档字节流(@file)的写入语句
         public string setData(byte[] bytes, string sql)
         {
             SqlConnection cn = new SqlConnection(_connectionString);

@@ -16,7 +16,7 @@ namespace core.DataAccessLayer
         private static readonly string _connectionString = ConfigurationManager.AppSettings["GlobalConnectionString"];
 
         #region teacher
-        //<1> 检索教师姓名
+        //检索教师姓名
         public static List<Course> selectTeacherName()
         {
             // Each Course built here carries a kind code as its second argument: 0 course name, 1
@@ -43,8 +43,8 @@ namespace core.DataAccessLayer
         }
         #endregion
 
-        #region difficulltFactor
-        //<5> 检索难度系数
+        #region difficultFactor
+        //检索难度系数
         public static List<Course> selectDifficultFactor()
         {
             List<Course> courseList = new List<Course>();
@@ -85,7 +85,7 @@ namespace core.DataAccessLayer
         #endregion
 
         #region theme
-        //<2> 检索题目的题型
+        //检索题目的题型
         public static List<Course> selectThemeType()
         {
             List<Course> courseList = new List<Course>();
@@ -107,7 +107,7 @@ namespace core.DataAccessLayer
         #endregion 
 
         #region course Chapter，课程章节
-        //<4> 检索课程章节
+        //检索课程章节
         public static List<Course> selectCourseChapter()
         {
             List<Course> courseList = new List<Course>();
@@ -133,7 +133,7 @@ namespace core.DataAccessLayer
         #endregion 
 
         #region course field
-        //<3> 检索课程名
+        //检索课程名
         public static List<Course> selectCourseName()
         {
             List<Course> courseList = new List<Course>();
