@@ -42,38 +42,38 @@ namespace core.BusinessLogicLayer
                 objWordObject = getWordDot2();
                 #region 打印试题
 
-                List<Subject> OneSubject = new List<Subject>();//存放选择题
-                List<Subject> TwoSubject = new List<Subject>();//存放填空题
-                List<Subject> ThreeSubject = new List<Subject>();//存放判断题
-                List<Subject> FourSubject = new List<Subject>();//存放问答题
-                List<Subject> FiveSubject = new List<Subject>();//存放其他题型
+                List<Subject> choiceSubject = new List<Subject>();//存放选择题
+                List<Subject> fillBlankSubject = new List<Subject>();//存放填空题
+                List<Subject> trueFalseSubject = new List<Subject>();//存放判断题
+                List<Subject> questionAnswerSubject = new List<Subject>();//存放问答题
+                List<Subject> otherSubject = new List<Subject>();//存放其他题型
                 List<List<Subject>> dotSubject = new List<List<Subject>>();//存放所有数据
-                dotSubject.Add(OneSubject);
-                dotSubject.Add(TwoSubject);
-                dotSubject.Add(ThreeSubject);
-                dotSubject.Add(FourSubject);
-                dotSubject.Add(FiveSubject);
+                dotSubject.Add(choiceSubject);
+                dotSubject.Add(fillBlankSubject);
+                dotSubject.Add(trueFalseSubject);
+                dotSubject.Add(questionAnswerSubject);
+                dotSubject.Add(otherSubject);
                 foreach (Subject item in subjectList)
                     {
                         if ("选择题".Equals(item.ThemeName))
                         {
-                            OneSubject.Add(item);
+                            choiceSubject.Add(item);
                         }
                         else if ("填空题".Equals(item.ThemeName))
                         {
-                            TwoSubject.Add(item);
+                            fillBlankSubject.Add(item);
                         }
                         else if ("判断题".Equals(item.ThemeName))
                         {
-                            ThreeSubject.Add(item);
+                            trueFalseSubject.Add(item);
                         }
                         else if ("问答题".Equals(item.ThemeName))
                         {
-                            FourSubject.Add(item);
+                            questionAnswerSubject.Add(item);
                         }
                         else
                         {
-                            FiveSubject.Add(item);
+                            otherSubject.Add(item);
                         }
                     }
                 foreach (List<Subject> item in dotSubject)
